@@ -19,7 +19,6 @@ namespace UnityEngine
         private static Dictionary<int, Action> scenes = new Dictionary<int, Action>();
         private static List<(float at, GameObject target)> doomed = new List<(float, GameObject)>();
         private static List<(float at, MonoBehaviour owner, IEnumerator routine)> routines = new List<(float, MonoBehaviour, IEnumerator)>();
-        private static bool inFrame;
 
         public static void AddScene(int buildIndex, Action build)
         {
@@ -28,11 +27,12 @@ namespace UnityEngine
 
         /// <summary>
         /// Runs one frame: Start for each component not yet started, in creation order, then Update,
-        /// then the coroutines and destructions that are due in scaled time.
+        /// then the coroutines and destructions that are due in scaled time. What the host destroyed
+        /// between two frames is gone before the next one's Update.
         /// </summary>
         public static void Step(float seconds)
         {
-            inFrame = true;
+            Reap();
             components.RemoveAll(c => c.dead);
             Time.deltaTime = seconds * Time.timeScale;
             Time.time += Time.deltaTime;
@@ -62,12 +62,16 @@ namespace UnityEngine
                     Run(routine.owner, routine.routine);
                 }
             }
+            Reap();
+        }
+
+        private static void Reap()
+        {
             foreach (var target in doomed.Where(d => d.at <= Time.time).ToList())
             {
                 doomed.Remove(target);
                 Kill(target.target);
             }
-            inFrame = false;
         }
 
         internal static void Run(MonoBehaviour owner, IEnumerator routine)
@@ -80,14 +84,7 @@ namespace UnityEngine
 
         internal static void Destroy(GameObject target, float delay)
         {
-            if (delay <= 0f && !inFrame)
-            {
-                Kill(target);
-            }
-            else
-            {
-                doomed.Add((Time.time + delay, target));
-            }
+            doomed.Add((Time.time + delay, target));
         }
 
         /// <summary>

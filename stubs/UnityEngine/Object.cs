@@ -50,8 +50,7 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Destroys the object after t seconds of scaled time, at the end of a frame; a call between
-        /// frames with no delay destroys it at once.
+        /// Destroys the object at the end of the first frame after t seconds of scaled time.
         /// </summary>
         public static void Destroy(Object obj, float t = 0f)
         {
