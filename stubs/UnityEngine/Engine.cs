@@ -118,7 +118,7 @@ namespace UnityEngine
 
         internal static void Load(int buildIndex)
         {
-            foreach (Component component in components.Where(c => !c.gameObject.kept).ToList())
+            foreach (Component component in components.Where(c => c is Transform && !c.gameObject.kept).ToList())
             {
                 Kill(component.gameObject);
             }
