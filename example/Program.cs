@@ -73,7 +73,9 @@ public class Program
 
         GameObject effect = new GameObject("Explosion", true);
         effect.AddComponent<EffectTime>().time = 1f;
-        GameObject[] prefabs = { Minion("Enemy", true, effect, null), Minion("Ally", false, effect, new GameObject("Grave", true)) };
+        GameObject allyEffect = new GameObject("AllyExplosion", true);
+        allyEffect.AddComponent<EffectTime>().time = 1f;
+        GameObject[] prefabs = { Minion("Enemy", true, effect, allyEffect, null), Minion("Ally", false, effect, allyEffect, new GameObject("Grave", true)) };
         Wave("RightWave", false, 1f, prefabs);
         Wave("LeftWave", true, -1f, prefabs);
 
@@ -100,13 +102,14 @@ public class Program
         }
     }
 
-    static GameObject Minion(string name, bool isEnemy, GameObject effect, GameObject grave)
+    static GameObject Minion(string name, bool isEnemy, GameObject effect, GameObject allyEffect, GameObject grave)
     {
         GameObject minion = new GameObject(name, true);
         Enemy enemy = minion.AddComponent<Enemy>();
         enemy.isEnemy = isEnemy;
         enemy.Speed = 0.5f;
         enemy.Effect1 = effect;
+        enemy.Effect2 = allyEffect;
         enemy.Grave = grave;
         return minion;
     }

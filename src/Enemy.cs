@@ -67,7 +67,7 @@ public class Enemy : MonoBehaviour
         else 
         {
             Instantiate(Grave, transform.position, Quaternion.identity);
-            Instantiate(Effect1, transform.position + new Vector3(0, 0.2f, 0), Quaternion.identity);
+            Instantiate(Effect2, transform.position + new Vector3(0, 0.2f, 0), Quaternion.identity);
         }   
        
         Destroy(gameObject);
