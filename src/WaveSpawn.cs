@@ -111,6 +111,7 @@ public class WaveSpawn : MonoBehaviour
             if (Enemies[i] == null)
             {
                 Enemies.Remove(Enemies[i]);
+                i--;
             }
         }
         for (int i = 0; i < childs.Count; i++)
@@ -118,6 +119,7 @@ public class WaveSpawn : MonoBehaviour
             if (childs[i] == null)
             {
                 childs.Remove(childs[i]);
+                i--;
             }
         }
     }
